@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CleanData : MonoBehaviour {
+    public string Tag = "GameData";
+
+    public void OnGoingHome() {
+        Destroy(GameObject.FindGameObjectWithTag("GameData"));
+    }
+}

@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class CustomStringMap {
+    public string key;
+    public string value;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class HomeButtonEvents : MonoBehaviour {
+
+    public void OnClick()
+    {
+    }
+
+}
