@@ -103,6 +103,11 @@ public class Card : MonoBehaviour {
 
 	void OnPress(bool pressed)
 	{
+		if (pressed) {
+			_lastPress = Time.time;
+		} else if (Time.time - _lastPress >= _longClickDuration) {
+			DoLongClick ();
+		}
 	}
 
 	public void OnClick(){

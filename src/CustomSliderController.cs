@@ -23,6 +23,7 @@ public class CustomSliderController : MonoBehaviour {
 			case 6: valueSlider = 0.657f; break;
 			case 7: valueSlider = 0.793f; break;
 			case 8: valueSlider = 0.896f; break;
+			case 9: valueSlider = 0.948f; break;
 			case 10: valueSlider = 1f; break;
 		}
 		this.sliderForegound.fillAmount = valueSlider;

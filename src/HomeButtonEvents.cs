@@ -4,6 +4,7 @@ public class HomeButtonEvents : MonoBehaviour {
 
     public void OnClick()
     {
+        GameObject.FindGameObjectWithTag("GameData").SendMessage("OnReturningHomeEvent");
     }
 
 }

@@ -6,6 +6,7 @@ public class ResumeStoryButton : MonoBehaviour {
 
     public void OnClick()
     {
+        FindObjectOfType<StoryManager>().resume();
         _pauseButton.SetActive(true);
         this.gameObject.SetActive(false);
     }

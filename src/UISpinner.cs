@@ -49,10 +49,9 @@ public class UISpinner : MonoBehaviour
     {
         // Click events are forwarded to the GameData object as "spinnerID|index".
         onclickEvent = FindObjectOfType<GameData>().gameObject;
-        // Up, then down twice, ends one item before the starting centre. Each step changes the
-        // centre, so a layout always happens. With 3 items and a centre of 0, it ends at 2.
+        // Up, then down, lays the spinner out on the starting centre. Each step changes the
+        // centre, so a layout always happens.
         animateScrollUp();
-        animateScrollDown();
         animateScrollDown();
     }
 

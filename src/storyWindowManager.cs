@@ -28,11 +28,11 @@ public class storyWindowManager : MonoBehaviour
     }
     public void openLeft()
     {
-        open(1);
+        open(0);
     }
     public void openRight()
     {
-        open(0);
+        open(1);
     }
     public void open(int id)
     {

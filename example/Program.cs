@@ -1,0 +1,103 @@
+// The console host: loads scene 0, runs frames of 0.1 s and turns each typed line into a player's input.
+using System;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public static class Program
+{
+    public const float frame = 0.1f;
+
+    public static void Main()
+    {
+        Start();
+        string line;
+        while (!Application.ended && (line = Console.ReadLine()) != null)
+        {
+            Console.WriteLine("> " + line);
+            Run(line);
+        }
+    }
+
+    public static void Start()
+    {
+        Scenes.Register();
+        SceneManager.LoadScene(0);
+        // The first frame loads scene 0 and the second starts it, both at time 0, as the engine's first frame.
+        Host.Frame(0);
+        Host.Frame(0);
+    }
+
+    public static void Run(string line)
+    {
+        string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return;
+        GameObject target = words.Length > 1 ? find(words[1]) : null;
+        if (target == null && new[] { "click", "send", "slide" }.Contains(words[0]))
+        {
+            Console.WriteLine("No active object named " + words[1]);
+            return;
+        }
+        switch (words[0])
+        {
+            case "click":
+                target.SendMessage("OnClick");
+                Host.Frame(frame);
+                break;
+            case "send" when words.Length > 2:
+                target.SendMessage(words[2], words.Length > 3 ? value(string.Join(' ', words.Skip(3))) : null);
+                Host.Frame(frame);
+                break;
+            case "slide" when words.Length > 2:
+                target.GetComponent<UISlider>().value = float.Parse(words[2], CultureInfo.InvariantCulture);
+                target.SendMessage("OnSliderChange");
+                Host.Frame(frame);
+                break;
+            case "key" when words.Length > 1 && Enum.TryParse(words[1], out KeyCode key):
+                Host.Frame(frame, key);
+                break;
+            case "wait" when words.Length > 1:
+                for (double left = double.Parse(words[1], CultureInfo.InvariantCulture); left > 1e-4 && !Application.ended; left -= frame)
+                    Host.Frame(frame);
+                break;
+            case "show":
+                show();
+                break;
+            default:
+                Console.WriteLine("Unknown command: " + line);
+                break;
+        }
+    }
+
+    static GameObject find(string name)
+    {
+        return UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).FirstOrDefault(g => g.name == name);
+    }
+
+    static object value(string text)
+    {
+        if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out int whole)) return whole;
+        if (float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out float number)) return number;
+        if (bool.TryParse(text, out bool flag)) return flag;
+        return text;
+    }
+
+    static void show()
+    {
+        Console.WriteLine("Scene " + SceneManager.loaded);
+        foreach (GameObject g in UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject))
+        {
+            UILabel label = g.GetComponent<UILabel>();
+            UITexture texture = g.GetComponent<UITexture>();
+            UI2DSprite sprite = g.GetComponent<UI2DSprite>();
+            if (label == null && texture == null && sprite == null) continue;
+            string line = "  " + g.name;
+            if (label != null) line += ": \"" + label.text + "\"";
+            if (texture?.mainTexture != null) line += " [" + texture.mainTexture.name + "]";
+            if (sprite != null) line += " fill " + sprite.fillAmount.ToString(CultureInfo.InvariantCulture);
+            if (g.transform.position.x != 0) line += " at " + g.transform.position;
+            Console.WriteLine(line);
+        }
+    }
+}
