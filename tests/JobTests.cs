@@ -111,7 +111,7 @@ public class JobTests : GameTest
     {
         home();
         Assert.Equal(("Players", "flag_English"), (text("PlayersCaption"), find("Flag").GetComponent<UITexture>().mainTexture.name));
-        play("send GameData setLanguageByName French", "send GameData setGamemodeByName Infiltrado");
+        play("send GameData setGamemodeByName Infiltrado", "send GameData setLanguageByName French");
         Assert.Equal(2, PlayerPrefs.GetInt("language"));
         play("click Next", "click Home", "wait 0.2");
         Assert.Equal(("Joueurs", "flag_default"), (text("PlayersCaption"), find("Flag").GetComponent<UITexture>().mainTexture.name));
@@ -129,7 +129,7 @@ public class JobTests : GameTest
         play("send ManualWindow close");
         Assert.Equal(908f, find("ManualWindow").transform.position.x);
         Assert.NotNull(find("ScrollView"));
-        Assert.Contains("Opening URL: https://manual.example/en", said("click ManualButton"));
+        Assert.Equal("Opening URL: https://manual.example/en", said("click ManualButton").Trim());
     }
 
     [Fact]
@@ -149,7 +149,7 @@ public class JobTests : GameTest
     public void Job12_DeveloperLink()
     {
         home();
-        Assert.Contains("Opening URL: http://developer.example", said("click Developer"));
+        Assert.Equal("Opening URL: http://developer.example", said("click Developer").Trim());
     }
 
     [Fact]
@@ -295,10 +295,12 @@ public class JobTests : GameTest
         Assert.Equal("00 : 11", text("Countdown"));
         play("wait 1");
         AudioSource audio = get<CountdownScript>()._audioSource;
-        Assert.Equal(("00 : 10", "en countdown", true), (text("Countdown"), audio.clip.name, audio.isPlaying));
+        Assert.Equal(("00 : 10", "en countdown", true, Color.red), (text("Countdown"), audio.clip.name, audio.isPlaying, find("Countdown").GetComponent<UILabel>().color));
+        play("wait 1");
+        Assert.Equal(Color.black, find("Countdown").GetComponent<UILabel>().color);
         play("click Pause", "wait 3");
-        Assert.Equal("00 : 10", text("Countdown"));
-        play("click Resume", "wait 10.5");
+        Assert.Equal("00 : 09", text("Countdown"));
+        play("click Resume", "wait 9.5");
         Assert.Equal(("00 : 00", "en votation"), (text("Countdown"), audio.clip.name));
         DataContainer data = get<DataContainer>();
         play("wait 3");
