@@ -43,19 +43,19 @@ public static class Program
         {
             case "click":
                 target.SendMessage("OnClick");
-                Host.Frame(frame);
+                step();
                 break;
             case "send" when words.Length > 2:
                 target.SendMessage(words[2], words.Length > 3 ? value(string.Join(' ', words.Skip(3))) : null);
-                Host.Frame(frame);
+                step();
                 break;
             case "slide" when words.Length > 2:
                 target.GetComponent<UISlider>().value = float.Parse(words[2], CultureInfo.InvariantCulture);
                 target.SendMessage("OnSliderChange");
-                Host.Frame(frame);
+                step();
                 break;
             case "key" when words.Length > 1 && Enum.TryParse(words[1], out KeyCode key):
-                Host.Frame(frame, key);
+                step(key);
                 break;
             case "wait" when words.Length > 1:
                 for (double left = double.Parse(words[1], CultureInfo.InvariantCulture); left > 1e-4 && !Application.ended; left -= frame)
@@ -68,6 +68,14 @@ public static class Program
                 Console.WriteLine("Unknown command: " + line);
                 break;
         }
+    }
+
+    // The frame in which the input comes; a scene that loads in it starts in the next, before the player sees it.
+    static void step(KeyCode key = KeyCode.None)
+    {
+        int scene = SceneManager.loaded;
+        Host.Frame(frame, key);
+        if (SceneManager.loaded != scene) Host.Frame(frame);
     }
 
     static GameObject find(string name)

@@ -28,8 +28,8 @@ public abstract class GameTest
     }
 
     protected static void restart() { Host.Reset(); Program.Start(); }
-    protected static void home() { play("click Splash", "wait 0.1"); }
-    protected static void table() { home(); play("click Next", "wait 0.3"); }
+    protected static void home() { play("click Splash"); }
+    protected static void table() { home(); play("click Next", "wait 0.1"); }
     protected static void load(int scene) { SceneManager.LoadScene(scene); play("wait 0.2"); }
     protected static T get<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
     protected static GameObject find(string name) { return Array.Find(UnityEngine.Object.FindObjectsOfType<Transform>(), t => t.name == name)?.gameObject; }

@@ -48,7 +48,7 @@ public class RuleTests : GameTest
         table();
         play("click Play");
         get<DataContainer>().cards = new[] { 13, -1, 11, 12, 11, -1 };
-        play("wait 0.1");
+        load(3);
         StoryManager story = get<StoryManager>();
         Assert.Equal(new[] { (0, 0, 1), (11, 0, 2), (11, 1, 2), (12, 0, 1), (12, 1, 1), (13, 0, 2), (13, 1, 2), (0, 1, 1) },
             story.cards.Select(c => (c._id, c._direction, c._type)));
@@ -56,7 +56,7 @@ public class RuleTests : GameTest
         table();
         play("click Play");
         get<DataContainer>().cards = new[] { 13, 21 };
-        play("wait 0.1");
+        load(3);
         Assert.All(get<StoryManager>().cards, c => Assert.Equal(1, c._type));
         play("wait 10");
         Assert.Equal("en: Enchufado goes to sleep", text("Text"));
