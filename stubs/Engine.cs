@@ -13,7 +13,7 @@ namespace UnityEngine
         public virtual string name { get { return _name; } set { _name = value; } }
 
         public static void Destroy(Object obj) { (obj as GameObject)?.destroy(); }
-        public static void DontDestroyOnLoad(Object target) { (target as GameObject ?? ((Component)target).gameObject).kept = true; }
+        public static void DontDestroyOnLoad(Object target) { ((GameObject)target).kept = true; }
         public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
         public static Object FindObjectOfType(Type type) { return live().FirstOrDefault(type.IsInstanceOfType); }
         public static T[] FindObjectsOfType<T>() where T : Object { return live().OfType<T>().ToArray(); }

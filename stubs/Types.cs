@@ -85,7 +85,7 @@ namespace UnityEngine
     public static class Input
     {
         internal static KeyCode released;
-        public static bool GetKeyUp(KeyCode key) { return key != KeyCode.None && key == released; }
+        public static bool GetKeyUp(KeyCode key) { return key == released; }
     }
 
     public static class Debug
