@@ -169,7 +169,7 @@ public class CardGenerator : MonoBehaviour
                 checkByType(Card.Type.Chino, 1);
                 checkByType(Card.Type.Enchufado, 1);
                 checkByType(Card.Type.Fanatico, 2);
-                uncheckByType(Card.Type.Ciudadano, 1);
+                uncheckByType(Card.Type.Ciudadano, 0);
                 break;
             case 9:
                 checkByType(Card.Type.Infiltrado, 2);

@@ -9,18 +9,18 @@ public class RuleTests : GameTest
     static int[] counts(params string[] names) { return names.Select(n => card(n).isSelected ? card(n).cardCount : 0).ToArray(); }
 
     [Fact]
-    public void CardGenerator_RestoresTheLastPlayOnlyForTheSamePlayerCount()
+    public void CardGenerator_RestoresTheLastPlayForTheSamePlayerCountElseSetsUpTheDefaultSet()
     {
         home();
-        play("send Players OnClickPlus");
-        PlayerPrefs.SetInt("LAST_PLAY_N", 4);
+        play("send GameData OnPlayerNumberChangesEvent 8");
+        PlayerPrefs.SetInt("LAST_PLAY_N", 8);
         PlayerPrefs.SetString("LAST_PLAY_DATA", "15%1|22%1");
         play("click Next", "wait 0.3");
         Assert.Equal(new[] { "Bruja", "Portu" }, Object.FindObjectsOfType<Card>().Where(c => c.isSelected).Select(c => c.name));
-        PlayerPrefs.SetInt("LAST_PLAY_N", 5);
-        play("click Home", "wait 0.1", "click Next", "wait 0.3");
-        Assert.False(card("Portu").isSelected);
-        Assert.True(card("Vigilante").isSelected);
+        PlayerPrefs.SetInt("LAST_PLAY_N", 7);
+        play("click Home", "click Next", "wait 0.3");
+        Assert.Equal("8", text("PlayersCount"));
+        Assert.Equal(new[] { 0, 1 }, counts("Ciudadano", "Ciudadano2"));
     }
 
     [Fact]
