@@ -16,7 +16,8 @@ public static class Program
         while (!Application.ended && (line = Console.ReadLine()) != null)
         {
             Console.WriteLine("> " + line);
-            Run(line);
+            try { Run(line); }
+            catch (Exception e) { Console.WriteLine("Can't do that: " + e.Message); }
         }
     }
 
@@ -36,7 +37,7 @@ public static class Program
         GameObject target = words.Length > 1 ? find(words[1]) : null;
         if (target == null && new[] { "click", "send", "slide" }.Contains(words[0]))
         {
-            Console.WriteLine("No active object named " + words[1]);
+            Console.WriteLine("No active object named " + words.ElementAtOrDefault(1));
             return;
         }
         switch (words[0])
@@ -49,16 +50,16 @@ public static class Program
                 target.SendMessage(words[2], words.Length > 3 ? value(string.Join(' ', words.Skip(3))) : null);
                 step();
                 break;
-            case "slide" when words.Length > 2:
-                target.GetComponent<UISlider>().value = float.Parse(words[2], CultureInfo.InvariantCulture);
+            case "slide" when words.Length > 2 && float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float slid):
+                target.GetComponent<UISlider>().value = slid;
                 target.SendMessage("OnSliderChange");
                 step();
                 break;
             case "key" when words.Length > 1 && Enum.TryParse(words[1], out KeyCode key):
                 step(key);
                 break;
-            case "wait" when words.Length > 1:
-                for (double left = double.Parse(words[1], CultureInfo.InvariantCulture); left > 1e-4 && !Application.ended; left -= frame)
+            case "wait" when words.Length > 1 && double.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds):
+                for (double left = seconds; left > 1e-4 && !Application.ended; left -= frame)
                     Host.Frame(frame);
                 break;
             case "show":
