@@ -137,8 +137,9 @@ namespace UnityEngine
             frames++;
             Time.now += dt;
             Input.released = released;
-            foreach (MonoBehaviour b in running().Where(b => !b.started).ToArray()) { b.started = true; b.message("Start"); }
-            foreach (MonoBehaviour b in running().Where(b => b.started).ToArray()) if (!b.destroyed) b.message("Update");
+            MonoBehaviour[] behaviours = Component.all.OfType<MonoBehaviour>().ToArray();
+            foreach (MonoBehaviour b in behaviours) if (!b.started && running(b)) { b.started = true; b.message("Start"); }
+            foreach (MonoBehaviour b in behaviours) if (b.started && running(b)) b.message("Update");
             foreach (Call c in calls.ToArray())
                 while (calls.Contains(c) && c.due <= Time.now + slack)
                 {
@@ -164,10 +165,7 @@ namespace UnityEngine
             SceneManagement.SceneManager.reset();
         }
 
-        static IEnumerable<MonoBehaviour> running()
-        {
-            return Component.all.OfType<MonoBehaviour>().Where(b => b.enabled && b.gameObject.activeInHierarchy);
-        }
+        static bool running(MonoBehaviour b) { return b.enabled && !b.destroyed && b.gameObject.activeInHierarchy; }
 
         internal static void start(MonoBehaviour owner, IEnumerator body)
         {
