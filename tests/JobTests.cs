@@ -290,7 +290,7 @@ public class JobTests : GameTest
     {
         PlayerPrefs.SetInt("gameTime", 12);
         table();
-        play("click Play");
+        play("click Bruja", "click Play");
         load(8);
         Assert.Equal("00 : 11", text("Countdown"));
         play("wait 1");
