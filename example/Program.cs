@@ -34,7 +34,7 @@ public static class Program
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return;
-        GameObject target = words.Length > 1 ? find(words[1]) : null;
+        GameObject target = words.Length > 1 ? Find(words[1]) : null;
         if (target == null && new[] { "click", "send", "slide" }.Contains(words[0]))
         {
             Console.WriteLine("No active object named " + words.ElementAtOrDefault(1));
@@ -79,7 +79,7 @@ public static class Program
         if (SceneManager.loaded != scene) Host.Frame(frame);
     }
 
-    static GameObject find(string name)
+    public static GameObject Find(string name)
     {
         return UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).FirstOrDefault(g => g.name == name);
     }

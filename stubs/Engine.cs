@@ -31,7 +31,6 @@ namespace UnityEngine
 
         public GameObject(string name) { this.name = name; transform = AddComponent<Transform>(); all.Add(this); }
 
-        public bool activeSelf { get { return active; } }
         public bool activeInHierarchy { get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
         public void SetActive(bool value) { active = value; }
 

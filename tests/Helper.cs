@@ -32,7 +32,7 @@ public abstract class GameTest
     protected static void table() { home(); play("click Next", "wait 0.1"); }
     protected static void load(int scene) { SceneManager.LoadScene(scene); play("wait 0.2"); }
     protected static T get<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
-    protected static GameObject find(string name) { return Array.Find(UnityEngine.Object.FindObjectsOfType<Transform>(), t => t.name == name)?.gameObject; }
+    protected static GameObject find(string name) { return Program.Find(name); }
     protected static string text(string name) { return find(name).GetComponent<UILabel>().text; }
     protected static Card card(string name) { return find(name).GetComponent<Card>(); }
 }
