@@ -106,7 +106,7 @@ public class CardGenerator : MonoBehaviour
                 for (int i=0; i < lastPlayData.Length; i++)
                 {
                     string[] cardData = lastPlayData[i].Split('%');
-                    checkByType(Card.getType(int.Parse(cardData[0])), int.Parse(cardData[1]));
+                    checkByType(Card.getType(int.Parse(cardData[0])), int.Parse(cardData[1]) - 1);
                 }
 
                 return true;

@@ -12,13 +12,11 @@ public class RuleTests : GameTest
     public void CardGenerator_RestoresTheLastPlayForTheSamePlayerCountElseSetsUpTheDefaultSet()
     {
         home();
-        play("send GameData OnPlayerNumberChangesEvent 8");
-        PlayerPrefs.SetInt("LAST_PLAY_N", 8);
-        PlayerPrefs.SetString("LAST_PLAY_DATA", "15%1|22%1");
-        play("click Next", "wait 0.3");
-        Assert.Equal(new[] { "Bruja", "Portu" }, Object.FindObjectsOfType<Card>().Where(c => c.isSelected).Select(c => c.name));
-        PlayerPrefs.SetInt("LAST_PLAY_N", 7);
-        play("click Home", "click Next", "wait 0.3");
+        play("send Players OnClickPlus", "click Next", "wait 0.3", "click Play");
+        load(2);
+        play("wait 0.2");
+        Assert.Equal(("4", "11%1|11%1|15%1|16%1|20%1|21%1|21%1"), (text("PlayersCount"), PlayerPrefs.GetString("LAST_PLAY_DATA")));
+        play("click Home", "send GameData OnPlayerNumberChangesEvent 8", "click Next", "wait 0.3");
         Assert.Equal("8", text("PlayersCount"));
         Assert.Equal(new[] { 0, 1 }, counts("Ciudadano", "Ciudadano2"));
     }
