@@ -102,11 +102,13 @@ public static class Program
             UI2DSprite sprite = g.GetComponent<UI2DSprite>();
             if (label == null && texture == null && sprite == null) continue;
             string line = "  " + g.name;
-            if (label != null) line += ": \"" + label.text + "\"";
+            if (label != null) line += ": \"" + label.text + "\"" + (label.color != default(Color) ? " " + label.color : "");
             if (texture?.mainTexture != null) line += " [" + texture.mainTexture.name + "]";
             if (sprite != null) line += " fill " + sprite.fillAmount.ToString(CultureInfo.InvariantCulture);
             if (g.transform.position.x != 0) line += " at " + g.transform.position;
             Console.WriteLine(line);
         }
+        foreach (AudioSource source in UnityEngine.Object.FindObjectsOfType<AudioSource>().Where(a => a.isPlaying))
+            Console.WriteLine("  " + source.gameObject.name + " plays " + source.clip.name);
     }
 }

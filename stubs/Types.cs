@@ -40,6 +40,7 @@ namespace UnityEngine
         public static bool operator !=(Color x, Color y) { return !(x == y); }
         public override bool Equals(object other) { return other is Color c && this == c; }
         public override int GetHashCode() { return (r, g, b, a).GetHashCode(); }
+        public override string ToString() { return "(" + r + ", " + g + ", " + b + ", " + a + ")"; }
     }
 
     // Blank placeholders: a name, and a length for a clip.
