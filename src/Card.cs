@@ -203,7 +203,7 @@ public class Card : MonoBehaviour {
 		this.coverImage.SetActive(true);
 		this._mainTexture.color = new UnityEngine.Color(1.0f, 1.0f, 1.0f);
 		this.nameBackground.color = new UnityEngine.Color(1.0f, 1.0f, 1.0f,1.0f);
-		this.nameLabel.color = new UnityEngine.Color (1.0f, 206.0f, 0.0f, 1.0f);
+		this.nameLabel.color = new UnityEngine.Color (1.0f, 206.0f / 255, 0.0f, 1.0f);
 	}
 
 
@@ -218,8 +218,8 @@ public class Card : MonoBehaviour {
 			this._indicator.text = "x" + this.cardCount.ToString();
 			float opacity = 0.7f;
 			this._mainTexture.color = new UnityEngine.Color(1.0f, 1.0f, 1.0f, opacity);
-			this.nameBackground.color = new UnityEngine.Color(1.0f, 1.0f, 1.0f, 31.0f);
-			this.nameLabel.color = new UnityEngine.Color (59.0f, 32.0f, 113.0f, 1.0f);
+			this.nameBackground.color = new UnityEngine.Color(1.0f, 1.0f, 1.0f, 31.0f / 255);
+			this.nameLabel.color = new UnityEngine.Color (59.0f / 255, 32.0f / 255, 113.0f / 255, 1.0f);
 		} else if (this.cardCount == 2) {
 			this.cardCount = 1;
 			this._indicator.text = "x" + this.cardCount.ToString();
@@ -231,8 +231,8 @@ public class Card : MonoBehaviour {
 			this._indicator.text = "x" + this.cardCount.ToString();
 			float opacity = 0.7f;
 			this._mainTexture.color = new UnityEngine.Color(1.0f, 1.0f, 1.0f, opacity);
-			this.nameBackground.color = new UnityEngine.Color(1.0f, 1.0f, 1.0f, 31.0f);
-			this.nameLabel.color = new UnityEngine.Color (59.0f, 32.0f, 113.0f, 1.0f);
+			this.nameBackground.color = new UnityEngine.Color(1.0f, 1.0f, 1.0f, 31.0f / 255);
+			this.nameLabel.color = new UnityEngine.Color (59.0f / 255, 32.0f / 255, 113.0f / 255, 1.0f);
 		}
 		
 		if (this.type == Type.Fanatico) {

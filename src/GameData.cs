@@ -161,5 +161,6 @@ public class GameData : MonoBehaviour {
 			int id = int.Parse(res[1]);
 			this.setGamemodeByID(id);
 		}
+		this.saveData ();
 	}
 }

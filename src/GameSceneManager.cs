@@ -66,7 +66,7 @@ public class GameSceneManager : MonoBehaviour {
 		int rand_state = 0;
 
 		while(!success) {
-			int r = Random.Range(0, this.cards.Length -1);
+			int r = Random.Range(0, this.cards.Length);
 			if( !this.cards[r].isSelected || this.cards[r].cardCount < this.cards[r].maxCardCount) {
 				success = true;
 				this.cards[r].check();

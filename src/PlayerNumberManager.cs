@@ -10,8 +10,8 @@ public class PlayerNumberManager : MonoBehaviour {
 		GameData game = GameObject.FindObjectOfType<GameData>() as GameData;
 		if (game != null) {
 			playerNumber = game.playersNumber;
+			onplayernumberChangesEvent = game.gameObject;
 		}
-        onplayernumberChangesEvent = game.gameObject;
 		playerNumberLabel.text = playerNumber.ToString();
 		OnPlayerNumberChangesEvent ();
 	}

@@ -163,7 +163,7 @@ public class StoryManager : MonoBehaviour {
         backgroundSource.Play();
         if (_count != 0) {
             Debug.Log("Card: " + cards[_count]._id + " Count: " + _count + " Max: " + _maxCount);
-            yield return new WaitForSeconds(waitRole);
+            for (float waited = 0; waited < waitRole; waited += narrationStatus == 0 ? Time.deltaTime : 0) { yield return null; }
         }
         backgroundSource.Stop();
 

@@ -135,6 +135,7 @@ namespace UnityEngine
         {
             frames++;
             Time.now += dt;
+            Time.deltaTime = dt;
             Input.released = released;
             MonoBehaviour[] behaviours = Component.all.OfType<MonoBehaviour>().ToArray();
             foreach (MonoBehaviour b in behaviours) if (!b.started && running(b)) { b.started = true; b.message("Start"); }

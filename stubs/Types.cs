@@ -79,6 +79,7 @@ namespace UnityEngine
     {
         internal static double now;
         public static float time { get { return (float)now; } }
+        public static float deltaTime { get; internal set; }
     }
 
     public enum KeyCode { None, Escape }

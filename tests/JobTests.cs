@@ -44,7 +44,7 @@ public class JobTests : GameTest
         Assert.Equal("Players", text("PlayersCaption"));
         play("click LanguageSpinner");
         Assert.Equal(2, spinner.currentCenter);
-        Assert.Equal(PackConfig.Languages.French, get<GameData>().language);
+        Assert.Equal((PackConfig.Languages.French, 2), (get<GameData>().language, PlayerPrefs.GetInt("language")));
         Assert.Equal("Joueurs", text("PlayersCaption"));
     }
 
@@ -283,6 +283,10 @@ public class JobTests : GameTest
         Assert.Null(find("Paused"));
         play("wait 9");
         Assert.Equal("en: Bruja wakes up", text("Text"));
+        play("wait 4", "click Pause", "wait 10", "click Resume", "wait 2");
+        Assert.Equal("en: Bruja wakes up", text("Text"));
+        play("wait 1.5");
+        Assert.Equal("en: Bruja goes to sleep", text("Text"));
     }
 
     [Fact]
