@@ -144,10 +144,9 @@ public class Card : MonoBehaviour {
 				this.cardCount++;
 			}
 		} else if (this.type == Type.Infiltrado) {
-			GameObject manager = GameObject.FindGameObjectWithTag("Manager");
-			GameSceneManager manager2 = manager.GetComponent<GameSceneManager>();
+			GameSceneManager sceneManager = GameObject.FindGameObjectWithTag("Manager").GetComponent<GameSceneManager>();
 			Card card = null;
-			foreach (Card c in manager2.cards) {
+			foreach (Card c in sceneManager.cards) {
 				if (c.type == Type.Infiltrado && (!c.gameObject.name.Equals(this.gameObject.name))) {
 					card = c;
 					break;
@@ -189,10 +188,9 @@ public class Card : MonoBehaviour {
 		}
 
 		if (this.type == Type.Fanatico) {
-			GameObject manager = GameObject.FindGameObjectWithTag("Manager");
-			GameSceneManager manager2 = manager.GetComponent<GameSceneManager>();
+			GameSceneManager sceneManager = GameObject.FindGameObjectWithTag("Manager").GetComponent<GameSceneManager>();
 
-			foreach (Card c in manager2.cards) {
+			foreach (Card c in sceneManager.cards) {
 				if (c.type == Type.Fanatico && (!c.gameObject.name.Equals(this.gameObject.name))) {
 					c.isSelected = true;
 					c._wasUpdated = false;
@@ -236,10 +234,9 @@ public class Card : MonoBehaviour {
 		}
 		
 		if (this.type == Type.Fanatico) {
-			GameObject manager = GameObject.FindGameObjectWithTag("Manager");
-			GameSceneManager manager2 = manager.GetComponent<GameSceneManager>();
+			GameSceneManager sceneManager = GameObject.FindGameObjectWithTag("Manager").GetComponent<GameSceneManager>();
 			
-			foreach (Card c in manager2.cards) {
+			foreach (Card c in sceneManager.cards) {
 				if (c.type == Type.Fanatico && (!c.gameObject.name.Equals(this.gameObject.name))) {
 					if (c.isSelected) {
 						c.isSelected = false;

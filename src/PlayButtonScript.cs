@@ -6,23 +6,21 @@ public class PlayButtonScript : MonoBehaviour {
 	public UILabel label;
 
 	public void OnClick(){
-		GameObject mod = GameObject.FindGameObjectWithTag ("GameData");
-		GameObject cont1 = GameObject.FindGameObjectWithTag ("Manager");
-		GameObject cont2 = GameObject.FindGameObjectWithTag ("Data");
-		GameSceneManager mod3 = cont1.GetComponent<GameSceneManager> ();
-		DataContainer cont3 = cont2.GetComponent<DataContainer> ();
+		GameSceneManager sceneManager = GameObject.FindGameObjectWithTag ("Manager").GetComponent<GameSceneManager> ();
+		GameObject dataObject = GameObject.FindGameObjectWithTag ("Data");
+		DataContainer dataContainer = dataObject.GetComponent<DataContainer> ();
 
-		System.Collections.Generic.List<int> temp = new System.Collections.Generic.List<int>(); 
+		System.Collections.Generic.List<int> codes = new System.Collections.Generic.List<int>(); 
 
-		foreach (Card c in mod3.cards) {
+		foreach (Card c in sceneManager.cards) {
 			if(c.isSelected){
-				temp.Add(Card.getCode (c.type));
+				codes.Add(Card.getCode (c.type));
 			}
 		}
 
-		cont3.cards = temp.ToArray ();
+		dataContainer.cards = codes.ToArray ();
 
-		DontDestroyOnLoad (cont2);
+		DontDestroyOnLoad (dataObject);
 
 		Card[] _cards = GameObject.FindGameObjectWithTag ("CardPanel").GetComponentsInChildren<Card>();
 
@@ -36,9 +34,9 @@ public class PlayButtonScript : MonoBehaviour {
 		GameData data = GameObject.FindGameObjectWithTag ("GameData").GetComponent<GameData> ();
 
 		string text = "Tiempo:"; // Default
-		GameData _data = GameObject.FindObjectOfType<GameData>() as GameData;
+		GameData _data = GameObject.FindObjectOfType<GameData>();
 		string key = _data.gamemode.ToString() + _data.language.ToString();
-		PacksContainer _packs = GameObject.FindObjectOfType<PacksContainer> () as PacksContainer;
+		PacksContainer _packs = GameObject.FindObjectOfType<PacksContainer> ();
 		UIPackManager pack = _packs.getPack (key).GetComponent<UIPackManager> ();
 		if (pack != null) {
 			text = pack.getValue ("s_6");
