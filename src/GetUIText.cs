@@ -21,13 +21,12 @@ public class GetUIText : MonoBehaviour {
 		}
 
 
-		GameData g = GameObject.FindObjectOfType<GameData>() as GameData;
-		string key = g.gamemode.ToString() + g.language.ToString();
-		PacksContainer c = GameObject.FindObjectOfType<PacksContainer>() as PacksContainer;
-		GameObject f = c.getPack (key);
-		UIPackManager m = f.GetComponent<UIPackManager> ();
-		if (m != null) {
-			this.label.text = m.getValue (this.UI_Code);
+		GameData gameData = GameObject.FindObjectOfType<GameData>();
+		string key = gameData.gamemode.ToString() + gameData.language.ToString();
+		PacksContainer packs = GameObject.FindObjectOfType<PacksContainer>();
+		UIPackManager pack = packs.getPack (key).GetComponent<UIPackManager> ();
+		if (pack != null) {
+			this.label.text = pack.getValue (this.UI_Code);
 		} else {
 			Debug.LogError ("Manager null!");
 		}

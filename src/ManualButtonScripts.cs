@@ -19,8 +19,8 @@ public class ManualButtonScripts : MonoBehaviour
         // exactly that name.
         GameData gameData = FindObjectOfType<GameData>();
         string packID = gameData.gamemode.ToString() + gameData.language.ToString();
-        ManualPackManager UI = gameData.GetComponent<PacksContainer>().getPack(packID).GetComponent<ManualPackManager>();
+        ManualPackManager manualPack = gameData.GetComponent<PacksContainer>().getPack(packID).GetComponent<ManualPackManager>();
 
-        Application.OpenURL(UI.manual);
+        Application.OpenURL(manualPack.manual);
     }
 }

@@ -17,12 +17,11 @@ public class manualWindowScript : MonoBehaviour {
 	public void open() {
 		g_scrollView.SetActive (false);
 		this.transform.position = Vector3.zero;
-		GameData _settings = GameObject.FindObjectOfType<GameData>() as GameData;
+		GameData _settings = GameObject.FindObjectOfType<GameData>();
 		string key = _settings.gamemode.ToString() + _settings.language.ToString();
-		PacksContainer _cont = _settings.GetComponent<PacksContainer> () as PacksContainer;
-		GameObject _manager = _cont.getPack (key);
-		ManualPackManager _m3 = _manager.GetComponent<ManualPackManager> ();
-		this._lManual.text = _m3.manual;
+		PacksContainer _packs = _settings.GetComponent<PacksContainer> ();
+		ManualPackManager _manualPack = _packs.getPack (key).GetComponent<ManualPackManager> ();
+		this._lManual.text = _manualPack.manual;
 	}
 
 	public void close() {
