@@ -55,7 +55,7 @@ public class GameSceneManager : MonoBehaviour {
 	void Update () {
 
 		if(this._playerManager == null)
-		   this._playerManager = GameObject.FindObjectOfType(typeof(GameData)) as GameData;
+		   this._playerManager = GameObject.FindObjectOfType<GameData>();
 
 		this.Configure ();
 	}

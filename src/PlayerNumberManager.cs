@@ -7,7 +7,7 @@ public class PlayerNumberManager : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		GameData game = GameObject.FindObjectOfType<GameData>() as GameData;
+		GameData game = GameObject.FindObjectOfType<GameData>();
 		if (game != null) {
 			playerNumber = game.playersNumber;
 			onplayernumberChangesEvent = game.gameObject;

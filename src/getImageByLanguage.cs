@@ -22,7 +22,7 @@ public class getImageByLanguage : MonoBehaviour {
 	}
 
 	void Start () {
-		GameData _settings = GameObject.FindObjectOfType<GameData>() as GameData;
+		GameData _settings = GameObject.FindObjectOfType<GameData>();
 		string key = _settings.language.ToString();
 		bool found = false;
 		foreach(ImageLang _lang in this.options) {

@@ -15,7 +15,6 @@ namespace UnityEngine
         public static void Destroy(Object obj) { (obj as GameObject)?.destroy(); }
         public static void DontDestroyOnLoad(Object target) { ((GameObject)target).kept = true; }
         public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
-        public static Object FindObjectOfType(Type type) { return live().FirstOrDefault(type.IsInstanceOfType); }
         public static T[] FindObjectsOfType<T>() where T : Object { return live().OfType<T>().ToArray(); }
         static IEnumerable<Component> live() { return Component.all.Where(c => c.gameObject.activeInHierarchy); }
     }
