@@ -10,13 +10,13 @@ public class CountdownScript : MonoBehaviour
 	public AudioClip _votation;
 	public int currentTime = 0;
 
-	private int isRunning = 0;
+	private int runningState = 0;
     public int sceneID = 2;
 
 	public void run()
 	{
         GameData _data = GameObject.FindGameObjectWithTag("GameData").GetComponent<GameData>();
-		isRunning = 1;
+		runningState = 1;
 		currentTime = _data.gameTime;
         _clip = FindObjectOfType<PacksContainer>().getPack(_data.gamemode, _data.language).GetComponent<AudioPackManager>().countdown;
         _votation = FindObjectOfType<PacksContainer>().getPack(_data.gamemode, _data.language).GetComponent<AudioPackManager>().votation;
@@ -25,21 +25,21 @@ public class CountdownScript : MonoBehaviour
 
 	public void stop()
 	{
-		isRunning = 0;
+		runningState = 0;
 		if (IsInvoking("clockTick")) { CancelInvoke("clockTick"); }
         SceneManager.LoadScene(sceneID);
     }
 
 	public void pause()
 	{
-		isRunning = 2;
+		runningState = 2;
 		_pauseWindow.SetActive(true);
 		if (IsInvoking("clockTick")) { CancelInvoke("clockTick"); }
 	}
 
 	public void resume()
 	{
-		isRunning = 1;
+		runningState = 1;
 		_pauseWindow.SetActive(false);
 		InvokeRepeating("clockTick", 0, 1f);
 	}
@@ -127,7 +127,7 @@ public class CountdownScript : MonoBehaviour
 
     void Update()
     {
-        if (isRunning == 0)
+        if (runningState == 0)
         {
             run();
         }

@@ -62,16 +62,16 @@ public class StoryManager : MonoBehaviour {
         List<int> newList = new List<int>();
 
         for (int i = 0; i < _list.Count; i++) {
-            bool flag = false;
+            bool repeated = false;
 
             foreach (int x in newList) {
                 if (_list[i] == x) {
-                    flag = true;
+                    repeated = true;
                     break;
                 }
             }
 
-            if (!flag) { newList.Add(_list[i]); }
+            if (!repeated) { newList.Add(_list[i]); }
             else { _list.RemoveAt(i); }
         }
     }
